@@ -13,14 +13,14 @@ namespace Calretro.Game.Gui.MobileGUI.Level.Pause
 
 	public class PauseUI : SingleScene.Pause.UIPauseLevel
 	{
-		private bool msgExite = false;
+		private bool msgExit = false;
 		private bool msgContinues = false;
 		private bool msgRestarts = false;
 		private bool msgIsPause = false;
 
 		public void OnButtonMenu()
 		{
-			msgExite=true;
+			msgExit=true;
 		}
 
 		public void OnButtonContinue()
@@ -97,9 +97,9 @@ namespace Calretro.Game.Gui.MobileGUI.Level.Pause
 					state.SetState(StPressContinue);
 					break;
 				}
-				if (msgExite)
+				if (msgExit)
 				{
-					msgExite = false;
+					msgExit = false;
 					state.SetState(StPressExit);
 					break;
 				}
