@@ -20,17 +20,17 @@ namespace Calretro.Game.Gui
 		/// </summary>
 		public static UICach Build(Transform root)
 		{
-			var go=root.FindChild(NAME);
+			var cash=root.FindChild(NAME);
 
-			if (!go)
+			if (!cash)
 				return null;
 
-			var go_ = go.FindChild(COUNT);
+			var count = cash.FindChild(COUNT);
 
-			if (!go_) 
+			if (!count) 
 				return null;
 
-			var component = go_.GetComponent<Text>();
+			var component = count.GetComponent<Text>();
 
 			if (component == null)
 				return null;
