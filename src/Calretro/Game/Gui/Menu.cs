@@ -26,9 +26,7 @@ using UnityEngine;
 		/// </summary>
 		public void Update()
 		{
-			AnimatorStateInfo stateInfo = animator.GetCurrentAnimatorStateInfo(0);
-			
-			if(!stateInfo.IsName("Open"))
+			if(!animator.GetCurrentAnimatorStateInfo(0).IsName("Open"))
 			{
 				canvasGroup.interactable = canvasGroup.blocksRaycasts = false;
 			}

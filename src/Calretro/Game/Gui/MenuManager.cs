@@ -81,8 +81,7 @@ namespace Calretro.Game.Gui
 			while (true)
 			{
 				yield return new WaitForSeconds(0.5f);
-				var currAnimState = anim.GetCurrentAnimatorStateInfo(0);
-				if (currAnimState.IsName("fade_in_menu_on")) break;
+				if (anim.GetCurrentAnimatorStateInfo(0).IsName("fade_in_menu_on")) break;
 			}
 
 			lockLoadScene = false;
